@@ -254,6 +254,15 @@ namespace SigPlusLCD1
     }
 
     /// <summary>
+    /// Coclass interface of the control: new SigPlusLCD() creates SigPlusLCDClass.
+    /// </summary>
+    [ComImport]
+    [Guid("9B87F1B2-C9D0-4475-B34F-06CE9C446FE9")]
+    [CoClass(typeof(SigPlusLCDClass))]
+    public interface SigPlusLCD : _SigPlusLCD, __SigPlusLCD_Event {
+    }
+
+    /// <summary>
     /// Source (event) interface of the control, dispatch-only, so events arrive by DispId 1 to 4
     /// instead of by vtable slot.
     /// </summary>
@@ -281,6 +290,22 @@ namespace SigPlusLCD1
         [DispId(4)]
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig)]
         void LCDTextMessageDone();
+    }
+
+    /// <summary>
+    /// .NET face of __SigPlusLCD; the runtime hands its events to __SigPlusLCD_EventProvider.
+    /// </summary>
+    [ComEventInterface(typeof(__SigPlusLCD), typeof(__SigPlusLCD_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface __SigPlusLCD_Event {
+        event __SigPlusLCD_SigDoneEventHandler SigDone;
+
+        event __SigPlusLCD_PinDoneEventHandler PinDone;
+
+        event __SigPlusLCD_AlphaDoneEventHandler AlphaDone;
+
+        event __SigPlusLCD_LCDTextMessageDoneEventHandler LCDTextMessageDone;
     }
 
     /// <summary>

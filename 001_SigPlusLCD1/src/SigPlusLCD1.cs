@@ -222,6 +222,14 @@ namespace SigPlusLCD1
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809594)]
         public virtual extern bool WriteImageFile([MarshalAs(UnmanagedType.BStr), In] string strPath, [MarshalAs(UnmanagedType.BStr), In] string SigString);
+
+        public virtual extern event __SigPlusLCD_SigDoneEventHandler SigDone;
+
+        public virtual extern event __SigPlusLCD_PinDoneEventHandler PinDone;
+
+        public virtual extern event __SigPlusLCD_AlphaDoneEventHandler AlphaDone;
+
+        public virtual extern event __SigPlusLCD_LCDTextMessageDoneEventHandler LCDTextMessageDone;
     }
 
     [TypeLibType(TypeLibTypeFlags.FHidden)]
