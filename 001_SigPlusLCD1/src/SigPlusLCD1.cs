@@ -590,12 +590,28 @@ namespace SigPlusLCD1
         }
 
         /// <summary>
-        /// Only suppresses finalization. Sinks that are still advised are not unadvised here, and
-        /// the connection point is not released; that happens only when the last handler is
-        /// removed.
+        /// Unadvises every sink that is still advised and releases the connection point, as
+        /// removing the last handler does.
         /// </summary>
         public void Dispose()
         {
+            Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                        m_ConnectionPoint.Unadvise(((__SigPlusLCD_SinkHelper)m_aEventSinkHelpers[i]).m_dwCookie);
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             System.GC.SuppressFinalize(this);
         }
     }
