@@ -312,31 +312,10 @@ namespace SigPlusLCD1
         private IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            // Looks up the connection point once, on the first handler added to any event. The IID
-            // comes from the byte array, so it must stay byte-for-byte equal to the source
-            // interface's GUID, or FindConnectionPoint finds no point to advise.
-            IConnectionPoint point = null;
-            Guid riid = new Guid(new byte[]
-            {
-                180,
-                163,
-                157,
-                200,
-                217,
-                149,
-                11,
-                71,
-                136,
-                41,
-                36,
-                26,
-                140,
-                70,
-                0,
-                21
-            });
-            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
-            m_ConnectionPoint = point;
+            // Looks up the connection point once, on the first handler added to any event, by the
+            // source interface's IID.
+            Guid riid = typeof(__SigPlusLCD).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
             // The helper list is created together with the connection point, and both are cleared
             // together when the last handler is removed. A null list therefore means no point is
             // held, and the next add calls Init again.
@@ -359,14 +338,11 @@ namespace SigPlusLCD1
                     // on one event, or handlers on different events, are therefore separate sinks,
                     // and the component calls each of them once per notification.
                     __SigPlusLCD_SinkHelper helper = new __SigPlusLCD_SinkHelper();
-                    int dwCookie = 0;
                     // Advise runs before the delegate is stored. If Advise throws, the helper is
                     // never added to the list, so nothing is left registered on the managed side.
-                    // The lock is still released in finally.
-                    m_ConnectionPoint.Advise(helper, out dwCookie);
-                    // The cookie is the only key Unadvise accepts later, so it is kept on the
-                    // helper that it belongs to.
-                    helper.m_dwCookie = dwCookie;
+                    // The lock is still released in finally. The cookie is the only key Unadvise
+                    // accepts later, so it is kept on the helper that it belongs to.
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_SigDoneDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -428,9 +404,7 @@ namespace SigPlusLCD1
                     if (m_ConnectionPoint == null)
                         Init();
                     __SigPlusLCD_SinkHelper helper = new __SigPlusLCD_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(helper, out dwCookie);
-                    helper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_PinDoneDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -482,9 +456,7 @@ namespace SigPlusLCD1
                     if (m_ConnectionPoint == null)
                         Init();
                     __SigPlusLCD_SinkHelper helper = new __SigPlusLCD_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(helper, out dwCookie);
-                    helper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_AlphaDoneDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
@@ -536,9 +508,7 @@ namespace SigPlusLCD1
                     if (m_ConnectionPoint == null)
                         Init();
                     __SigPlusLCD_SinkHelper helper = new __SigPlusLCD_SinkHelper();
-                    int dwCookie = 0;
-                    m_ConnectionPoint.Advise(helper, out dwCookie);
-                    helper.m_dwCookie = dwCookie;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_LCDTextMessageDoneDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }
