@@ -451,23 +451,19 @@ namespace AxSigPlusLCD1 {
         /// it. The four callbacks differ only in which Raise method they call.
         /// </summary>
         public virtual void SigDone() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnSigDone(((object)(this.parent)), e);
+            this.parent.RaiseOnSigDone(this.parent, new System.EventArgs());
         }
 
         public virtual void PinDone() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnPinDone(((object)(this.parent)), e);
+            this.parent.RaiseOnPinDone(this.parent, new System.EventArgs());
         }
         
         public virtual void AlphaDone() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnAlphaDone(((object)(this.parent)), e);
+            this.parent.RaiseOnAlphaDone(this.parent, new System.EventArgs());
         }
         
         public virtual void LCDTextMessageDone() {
-            System.EventArgs e = new System.EventArgs();
-            this.parent.RaiseOnLCDTextMessageDone(((object)(this.parent)), e);
+            this.parent.RaiseOnLCDTextMessageDone(this.parent, new System.EventArgs());
         }
     }
 }
